@@ -3,6 +3,7 @@ using System.Text;
 using System.Net;
 using System.Windows.Forms;
 using System.IO;
+using System.Configuration;
 using Newtonsoft.Json.Linq;
 
 namespace GameManager
@@ -17,7 +18,7 @@ namespace GameManager
         {
             String strResult = string.Empty;
             //正式
-            String url = "https://api.game-portal.example/games/";
+            String url = ConfigurationManager.AppSettings["loginUrl"];
 
             String s = "faceid=002&username=" + username + "&password=" + password + "&mkey=" + UserInfos.getInstance().encryptComputer;
 
@@ -86,11 +87,11 @@ namespace GameManager
         }
 
         /// <summary>
-        /// Whole seconds from 1970-01-01 UTC to now; one day after the epoch gives 86400.
+        /// Whole seconds from 1970-01-01 UTC to time, converted to UTC; one day after the epoch gives 86400.
         /// </summary>
         public static Int32 ConvertDateTimeInt(System.DateTime time)
         {
-            return Convert.ToInt32((DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds);
+            return Convert.ToInt32((time.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds);
         }
     }
 }

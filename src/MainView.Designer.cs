@@ -64,6 +64,7 @@ namespace GameManager
             // notifyIcon1
             // 
             this.notifyIcon1.ContextMenuStrip = this.contextMenuNotify;
+            this.notifyIcon1.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.notifyIcon1.Text = "聚会乐";
             this.notifyIcon1.Visible = true;
             // 

@@ -324,7 +324,7 @@ namespace GameManager
 
                     image = Image.FromStream(s);
                     pB_CustomLogo.Image = image;
-                    image.Save(plStr + "\\Assets\\userlogo.png");
+                    image.Save(System.IO.Path.Combine(plStr, "Assets", "userlogo.png"));
                 }
                 catch (Exception ep)
                 {
@@ -697,7 +697,7 @@ namespace GameManager
         public static bool refreshPeoplePost()
         {
             string myJson = string.Empty;
-            string url = @"https://api.partyhub.example/games/";
+            string url = System.Configuration.ConfigurationManager.AppSettings["apiUrl"];
             string param = "faceid=" + "004"
              + "&uid=" + UserInfos.getInstance().uid;
 

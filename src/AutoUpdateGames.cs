@@ -18,7 +18,6 @@ namespace GameManager
         /// </summary>
         public void checkUpdate()
         {
-            xmlNodeList.Clear();
             XmlDocument doc = new XmlDocument();
             try
             {

@@ -43,10 +43,10 @@ namespace GameManager.Tests
                 portal = new Server(new Uri(ConfigurationManager.AppSettings["apiUrl"]).Port, "1.0.0.0", Data);
                 portal.Start();
             }
+            Directory.CreateDirectory(Games);
             File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Games", "config.xml"),
                 "<game><ACCOUNT>" + account + "</ACCOUNT><PASSCODE>" + password + "</PASSCODE><REMBER>0</REMBER><AUTOLOG>" + autolog + "</AUTOLOG></game>");
             File.Delete(RunLog);
-            Directory.CreateDirectory(Games);
             Directory.CreateDirectory(Assets);
             if (HostLib != Lib)
                 File.Copy(Lib, HostLib, true);

@@ -20,7 +20,7 @@ namespace GameManager
             //正式
             String url = ConfigurationManager.AppSettings["loginUrl"];
 
-            String s = "faceid=002&username=" + username + "&password=" + password + "&mkey=" + UserInfos.getInstance().encryptComputer;
+            String s = "faceid=002&username=" + Uri.EscapeDataString(username) + "&password=" + Uri.EscapeDataString(password) + "&mkey=" + UserInfos.getInstance().encryptComputer;
 
             try{
                 byte[] data = Encoding.UTF8.GetBytes(s);
@@ -38,9 +38,10 @@ namespace GameManager
                 stream.Close();
                 HttpWebResponse response = (HttpWebResponse)req.GetResponse();
                 StreamReader sr = new StreamReader(response.GetResponseStream());
-                JObject json = JObject.Parse(sr.ReadToEnd());
+                strResult = sr.ReadToEnd();
                 sr.Close();
                 response.Close();
+                JObject json = JObject.Parse(strResult);
                 // A missing status field throws on the int cast and ends in the catch.
                 if ((int)json["status"] == 1)
                 {

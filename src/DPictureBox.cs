@@ -96,6 +96,12 @@ namespace GameManager
         /// </summary>
         public void updateingCompleted()
         {
+            // 解压在下载的线程上完成，控件回到界面线程改
+            if (InvokeRequired)
+            {
+                Invoke((MethodInvoker)updateingCompleted);
+                return;
+            }
             onloading = false;
             File.WriteAllText(Path.Combine(Application.StartupPath, "Games", infoData.tagstr, "version.txt"), infoData.version);
             infoData.needUpdate = false;

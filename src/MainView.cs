@@ -23,6 +23,7 @@ namespace GameManager
         BackgroundWorker m_BackgroundWorker;
         public AutoUpdate myAutoUpdate;
         public AutoUpdateGames myAutoUpdateGames;
+        System.Threading.Timer updateTimer;
         int lastRightPanelVerticalScrollValue = -1;
         public string WindowsMode = "全屏模式";
 
@@ -99,7 +100,7 @@ namespace GameManager
 
                 //每20秒执行更新
                 TimerCallback timerDelegate = new TimerCallback(myAutoUpdate.startUpdate);
-                System.Threading.Timer timer = new System.Threading.Timer(timerDelegate, null, 3000, 20000);
+                updateTimer = new System.Threading.Timer(timerDelegate, null, 3000, 20000);
 
                 return;
             }
@@ -335,8 +336,11 @@ namespace GameManager
 
 
             //自动刷新人数
-            Thread t = new Thread(new ThreadStart(autoRefreshPeople));
-            Thread.Sleep(3 * 1000);  //3s
+            Thread t = new Thread(() =>
+            {
+                Thread.Sleep(3 * 1000);  //3s
+                autoRefreshPeople();
+            });
             t.Start();
             
         }
@@ -564,6 +568,12 @@ namespace GameManager
         private void C_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
             XMLData infoData = e.UserState as XMLData;
+            if (e.Error != null)
+            {
+                ((DPictureBox)DPictureBox.myTable[infoData.tagstr]).onloading = false;
+                isAppClicked = false;
+                return;
+            }
             if (infoData.gameType == 0)
             {
                 UNZip.UnZipLibFile(System.IO.Path.Combine(Application.StartupPath, "jaltevik_lib.zip"), System.IO.Path.Combine(Application.StartupPath, @"Games\" + infoData.tagstr));
@@ -723,10 +733,10 @@ namespace GameManager
 
                 myJson = sr.ReadToEnd();
 
-                JObject json = JObject.Parse(myJson);
-
                 sr.Close();
                 res.Close();
+
+                JObject json = JObject.Parse(myJson);
 
                 if ((int)json["status"] == 1)
                 {
@@ -765,7 +775,7 @@ namespace GameManager
         {
 
 
-            if (refreshPeoplePost())
+            if (refreshPeoplePost()) Invoke((MethodInvoker)delegate
             {
                 if (UserInfos.getInstance().status == "免费版")
                 {
@@ -804,7 +814,7 @@ namespace GameManager
                     btn_shengji.Left = 218 + lab_Exptime.Width;
 
                 }
-            }
+            });
             if (!登录.Visible)
             {
                 //自动刷新人数

@@ -102,6 +102,16 @@ namespace GameManager.Tests
                 config.Load(Path.Combine(Environment.CurrentDirectory, "Games", "config.xml"));
                 Assert.Equal("free|free123|1|0", string.Join("|", config.DocumentElement.ChildNodes.Cast<XmlNode>().Select(n => n.InnerText)));
                 Click(view, "注销");
+
+                // A password with the characters that a form body reserves
+                WhenShown<LoginView>(dialog =>
+                {
+                    LogIn(dialog, "vip", "v+1&2=3%4");
+                    dialog.Close();
+                });
+                Click(view, "登录");
+                Assert.Equal("vip", Find<Label>(view, "labname").Text);
+                Click(view, "注销");
             });
         }
 
@@ -126,6 +136,8 @@ namespace GameManager.Tests
                 MainView view = Open();
                 Label status = Find<Label>(view, "labstatus");
                 Assert.Equal("专业版：1/5人", status.Text);
+                bool offUiThread = false;
+                status.TextChanged += (sender, e) => offUiThread |= status.InvokeRequired;
                 // Another machine logs in from a thread of its own while the window goes on.
                 new Thread(() =>
                 {
@@ -136,6 +148,7 @@ namespace GameManager.Tests
                     }
                 }).Start();
                 WaitFor(() => status.Text == "专业版：2/5人", 10);
+                Assert.False(offUiThread);
                 Click(view, "注销");
             }, "pro", "pro123", "1");
         }
@@ -189,6 +202,15 @@ namespace GameManager.Tests
             Run(() =>
             {
                 MainView view = Open();
+                // A download that fails leaves the tile to be clicked again.
+                DPictureBox vr = Tile(view, "vrgame");
+                string url = vr.infoData.urlstr;
+                vr.infoData.urlstr = "http://127.0.0.1:" + FreePort() + "/vrgame.zip";
+                Raise(vr, "OnClick");
+                WaitFor(() => !vr.onloading);
+                Application.DoEvents();
+                vr.infoData.urlstr = url;
+
                 Download(view, "partygame");
                 Assert.Equal("1.2", File.ReadAllText(Path.Combine(Games, "partygame", "version.txt")));
                 Assert.True(File.Exists(Path.Combine(Games, "partygame", "play1024.exe")));

@@ -164,8 +164,11 @@ namespace GameManager.Tests
         public static void Download(MainView view, string tag)
         {
             DPictureBox tile = Tile(view, tag);
+            bool offUiThread = false;
+            tile.ControlRemoved += (sender, e) => offUiThread = tile.InvokeRequired;
             Raise(tile, "OnClick");
             WaitFor(() => tile.bthover == null);
+            Assert.False(offUiThread);
             // lets the download's worker report its end, as the next click would find it
             Application.DoEvents();
         }

@@ -217,8 +217,8 @@ namespace GameManager
             this.panel_GameList.Name = "panel_GameList";
             this.panel_GameList.Size = new System.Drawing.Size(960, 527);
             this.panel_GameList.TabIndex = 24;
-            this.panel_GameList.MouseClick += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseClick);
-            this.panel_GameList.MouseEnter += new System.EventHandler(this.panel1_MouseEnter);
+            this.panel_GameList.MouseClick += new System.Windows.Forms.MouseEventHandler(this.panel_GameList_MouseClick);
+            this.panel_GameList.MouseEnter += new System.EventHandler(this.panel_GameList_MouseEnter);
             // 
             // wB_statistics
             // 
@@ -245,7 +245,7 @@ namespace GameManager
             this.cB_winMode.Name = "cB_winMode";
             this.cB_winMode.Size = new System.Drawing.Size(161, 24);
             this.cB_winMode.TabIndex = 26;
-            this.cB_winMode.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.cB_winMode.SelectedIndexChanged += new System.EventHandler(this.cB_winMode_SelectedIndexChanged);
             this.cB_winMode.Visible = false;
             // 
             // btn_shengji
@@ -319,7 +319,7 @@ namespace GameManager
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "聚会乐";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainView_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.MainView_Load);
             this.contextMenuNotify.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureusericon)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureclockicon)).EndInit();

@@ -39,7 +39,7 @@ namespace GameManager
             InitializeComponent();
             CheckForIllegalCrossThreadCalls = false;
 
-            panel_GameList.MouseWheel += new MouseEventHandler(panel1_MouseWheel);
+            panel_GameList.MouseWheel += new MouseEventHandler(panel_GameList_MouseWheel);
 
             
         }
@@ -63,7 +63,7 @@ namespace GameManager
        /// <summary>
        /// 初始加载
        /// </summary>
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainView_Load(object sender, EventArgs e)
         {
             int Desc = 0;
             bool conn = InternetGetConnectedState(out Desc, 0);
@@ -453,20 +453,20 @@ namespace GameManager
             }
             isAppClicked = true;
 
-            DPictureBox ptest = (DPictureBox)sender;
-            XMLData infoData = ptest.infoData;
+            DPictureBox pb = (DPictureBox)sender;
+            XMLData infoData = pb.infoData;
 
-            if (ptest.bthover != null)
+            if (pb.bthover != null)
             {
-                if (ptest.bthover.Visible)
-                    ptest.bthover.Visible = false;
-                if (ptest.onloading)
+                if (pb.bthover.Visible)
+                    pb.bthover.Visible = false;
+                if (pb.onloading)
                 {
                     isAppClicked = false;
                 }
                 else
                 {
-                    ptest.updateing(m_BackgroundWorker);
+                    pb.updateing(m_BackgroundWorker);
                 }
             }
             else
@@ -633,16 +633,16 @@ namespace GameManager
 
             }
         }
-        private void panel1_MouseEnter(object sender, EventArgs e)
+        private void panel_GameList_MouseEnter(object sender, EventArgs e)
         {
             panel_GameList.Focus();
         }
 
-        private void panel1_MouseClick(object sender, MouseEventArgs e)
+        private void panel_GameList_MouseClick(object sender, MouseEventArgs e)
         {
             panel_GameList.Focus();
         }
-        private void panel1_MouseWheel(object sender, MouseEventArgs e)
+        private void panel_GameList_MouseWheel(object sender, MouseEventArgs e)
         {
             if (panel_GameList.VerticalScroll.Visible == true)
             {
@@ -658,7 +658,7 @@ namespace GameManager
             }
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void cB_winMode_SelectedIndexChanged(object sender, EventArgs e)
         {
             WindowsMode = cB_winMode.SelectedItem.ToString();
         }

@@ -62,7 +62,7 @@ namespace GameManager
                     UserInfos.getInstance().name = (string)dtlist["username"];
                     UserInfos.getInstance().endtime = (string)dtlist["endtime"];
                     UserInfos.getInstance().dtime = (string)dtlist["dtime"];
-                    UserInfos.getInstance().cPepole = (string)dtlist["now_user"];
+                    UserInfos.getInstance().cPeople = (string)dtlist["now_user"];
                     UserInfos.getInstance().tPeople = (string)dtlist["max_user"];
                     UserInfos.getInstance().status = (string)dtlist["user_type"];
                     UserInfos.getInstance().token = (string)dtlist["token"];

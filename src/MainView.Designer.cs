@@ -95,7 +95,7 @@ namespace GameManager
             // 登录
             // 
             this.登录.BackColor = System.Drawing.Color.Transparent;
-            this.登录.BackgroundImage = global::GameManager.Properties.Resources.mian_login;
+            this.登录.BackgroundImage = global::GameManager.Properties.Resources.main_login;
             this.登录.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.登录.FlatAppearance.BorderSize = 0;
             this.登录.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;

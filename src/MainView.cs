@@ -265,7 +265,7 @@ namespace GameManager
 
             if (UserInfos.getInstance().status == "免费版")
             {
-                labstatus.Text = UserInfos.getInstance().status + "：" + UserInfos.getInstance().cPepole + "/" + UserInfos.getInstance().tPeople + "人";
+                labstatus.Text = UserInfos.getInstance().status + "：" + UserInfos.getInstance().cPeople + "/" + UserInfos.getInstance().tPeople + "人";
                 btn_shengji.Visible = true;
                 btn_shengji.Enabled = true;
 
@@ -279,7 +279,7 @@ namespace GameManager
             }
             else if (UserInfos.getInstance().status == "企业版")
             {
-                labstatus.Text = "企业版：" + UserInfos.getInstance().cPepole + "/10000人";
+                labstatus.Text = "企业版：" + UserInfos.getInstance().cPeople + "/10000人";
                 btn_shengji.Visible = false;
                 btn_shengji.Enabled = false;
 
@@ -290,7 +290,7 @@ namespace GameManager
             }
             else
             { 
-                labstatus.Text = UserInfos.getInstance().status + "：" + UserInfos.getInstance().cPepole + "/" + UserInfos.getInstance().tPeople + "人";
+                labstatus.Text = UserInfos.getInstance().status + "：" + UserInfos.getInstance().cPeople + "/" + UserInfos.getInstance().tPeople + "人";
                 btn_shengji.Visible = true;
                 btn_shengji.Enabled = true;
 
@@ -754,7 +754,7 @@ namespace GameManager
 
                     UserInfos.getInstance().endtime = (string)jsondata["endtime"];
                     UserInfos.getInstance().dtime = (string)jsondata["dtime"];
-                    UserInfos.getInstance().cPepole = (string)jsondata["now_user"];
+                    UserInfos.getInstance().cPeople = (string)jsondata["now_user"];
                     UserInfos.getInstance().tPeople = (string)jsondata["max_user"];
                     UserInfos.getInstance().status = (string)jsondata["user_type"];
 
@@ -779,7 +779,7 @@ namespace GameManager
             {
                 if (UserInfos.getInstance().status == "免费版")
                 {
-                    labstatus.Text = UserInfos.getInstance().status + "：" + UserInfos.getInstance().cPepole + "/" + UserInfos.getInstance().tPeople + "人";
+                    labstatus.Text = UserInfos.getInstance().status + "：" + UserInfos.getInstance().cPeople + "/" + UserInfos.getInstance().tPeople + "人";
                     btn_shengji.Visible = true;
                     btn_shengji.Enabled = true;
 
@@ -792,7 +792,7 @@ namespace GameManager
                 }
                 else if (UserInfos.getInstance().status == "企业版")
                 {
-                    labstatus.Text = "企业版：" + UserInfos.getInstance().cPepole + "/10000人";
+                    labstatus.Text = "企业版：" + UserInfos.getInstance().cPeople + "/10000人";
                     btn_shengji.Visible = false;
                     btn_shengji.Enabled = false;
 
@@ -803,7 +803,7 @@ namespace GameManager
                 }
                 else
                 {
-                    labstatus.Text = UserInfos.getInstance().status + "：" + UserInfos.getInstance().cPepole + "/" + UserInfos.getInstance().tPeople + "人";
+                    labstatus.Text = UserInfos.getInstance().status + "：" + UserInfos.getInstance().cPeople + "/" + UserInfos.getInstance().tPeople + "人";
                     btn_shengji.Visible = true;
                     btn_shengji.Enabled = true;
 

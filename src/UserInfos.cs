@@ -16,7 +16,7 @@ namespace GameManager
         public string name;
         public string endtime;
         public string dtime;
-        public string cPepole;
+        public string cPeople;
         public string tPeople;
         public string status;
         public string token;
@@ -48,7 +48,7 @@ namespace GameManager
         public void loginOut()
         {
             islogin = false;
-            uid = name = endtime = dtime = cPepole = tPeople = status = token = logoAdd = appName = null;
+            uid = name = endtime = dtime = cPeople = tPeople = status = token = logoAdd = appName = null;
         }
     }
 }

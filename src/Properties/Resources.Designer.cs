@@ -34,9 +34,9 @@ namespace GameManager.Properties {
             }
         }
 
-        internal static System.Drawing.Bitmap mian_login {
+        internal static System.Drawing.Bitmap main_login {
             get {
-                object obj = ResourceManager.GetObject("mian_login", resourceCulture);
+                object obj = ResourceManager.GetObject("main_login", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -158,15 +158,15 @@ namespace GameManager
             LoginView vc = new LoginView();
             vc.Owner = this;
 
-            if (nodeList[0].SelectSingleNode("REMBER ").InnerText == "1")
+            if (nodeList[0].SelectSingleNode("REMBER").InnerText == "1")
             {
-                vc.setInitData(nodeList[0].SelectSingleNode("ACCOUNT ").InnerText, nodeList[0].SelectSingleNode("PASSCODE").InnerText);
+                vc.setInitData(nodeList[0].SelectSingleNode("ACCOUNT").InnerText, nodeList[0].SelectSingleNode("PASSCODE").InnerText);
             }
 
-            vc.setInitStatus(nodeList[0].SelectSingleNode("REMBER ").InnerText == "1", nodeList[0].SelectSingleNode("AUTOLOG").InnerText == "1");
+            vc.setInitStatus(nodeList[0].SelectSingleNode("REMBER").InnerText == "1", nodeList[0].SelectSingleNode("AUTOLOG").InnerText == "1");
 
             vc.StartPosition = FormStartPosition.CenterParent;
-            DialogResult dResult = vc.ShowDialog(this);
+            vc.ShowDialog(this);
 
         }
         /// <summary>
@@ -302,7 +302,6 @@ namespace GameManager
                 
             }
 
-            string plStr = Application.StartupPath;
             //VIP专版定制
             if (UserInfos.getInstance().appName != "0")
             {
@@ -325,7 +324,7 @@ namespace GameManager
 
                     image = Image.FromStream(s);
                     pB_CustomLogo.Image = image;
-                    image.Save(System.IO.Path.Combine(plStr, "Assets", "userlogo.png"));
+                    image.Save(System.IO.Path.Combine(Application.StartupPath, "Assets", "userlogo.png"));
                 }
                 catch (Exception ep)
                 {
@@ -397,18 +396,18 @@ namespace GameManager
             XmlNodeList nodeList = xmldocument.SelectNodes("game");
 
 
-            if (nodeList[0].SelectSingleNode("ACCOUNT ").InnerText == "" || nodeList[0].SelectSingleNode("PASSCODE").InnerText == "")
+            if (nodeList[0].SelectSingleNode("ACCOUNT").InnerText == "" || nodeList[0].SelectSingleNode("PASSCODE").InnerText == "")
             {
                 Console.WriteLine("请登录");
                 return;
             }
 
-            if (nodeList[0].SelectSingleNode("AUTOLOG ").InnerText != "0")
+            if (nodeList[0].SelectSingleNode("AUTOLOG").InnerText != "0")
             {//0未勾选1勾选
                 Console.WriteLine("自动登录");
                 
                 bool isLogin = AutoLoginClass.autoLoginAction(
-                    nodeList[0].SelectSingleNode("ACCOUNT ").InnerText,
+                    nodeList[0].SelectSingleNode("ACCOUNT").InnerText,
                     nodeList[0].SelectSingleNode("PASSCODE").InnerText);
                 if (isLogin)
                 {
@@ -520,7 +519,7 @@ namespace GameManager
                         vc.Owner = this;
                         vc.WindowState = FormWindowState.Maximized;
                         vc.StartPosition = FormStartPosition.CenterParent;
-                        DialogResult dResult = vc.ShowDialog(this);
+                        vc.ShowDialog(this);
                     }
                     catch (Exception ex)
                     {
@@ -610,7 +609,7 @@ namespace GameManager
 
             //所有文件的节点  
             XmlNodeList nodeList = xmldocument.SelectNodes("game");
-            String tempUserName  = nodeList[0].SelectSingleNode("ACCOUNT ").InnerText;
+            String tempUserName  = nodeList[0].SelectSingleNode("ACCOUNT").InnerText;
             String tempUserPsd = nodeList[0].SelectSingleNode("PASSCODE").InnerText;
 
             String url = "https://api.partyhub.example/gm/login.php?name="+ Uri.EscapeDataString(tempUserName);
@@ -675,7 +674,7 @@ namespace GameManager
 
             //所有文件的节点  
             XmlNodeList nodeList = xmldocument.SelectNodes("game");
-            String tempUserName = nodeList[0].SelectSingleNode("ACCOUNT ").InnerText;
+            String tempUserName = nodeList[0].SelectSingleNode("ACCOUNT").InnerText;
             String tempUserPsd = nodeList[0].SelectSingleNode("PASSCODE").InnerText;
 
             String url = "https://api.partyhub.example/gm/login.php?name=" + Uri.EscapeDataString(tempUserName);
@@ -708,7 +707,7 @@ namespace GameManager
         {
             string myJson = string.Empty;
             string url = System.Configuration.ConfigurationManager.AppSettings["apiUrl"];
-            string param = "faceid=" + "004"
+            string param = "faceid=004"
              + "&uid=" + UserInfos.getInstance().uid;
 
             try

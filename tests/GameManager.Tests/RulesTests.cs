@@ -7,7 +7,7 @@ using Xunit;
 namespace GameManager.Tests
 {
     /// <summary>
-    /// The rules that the jobs rest on.
+    /// The rules that login, download and the game list rest on.
     /// </summary>
     public class RulesTests : IDzipInterface
     {

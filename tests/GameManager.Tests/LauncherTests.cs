@@ -15,9 +15,9 @@ using static GameManager.Tests.Launcher;
 namespace GameManager.Tests
 {
     /// <summary>
-    /// One test a job of the launcher, each through the program's own handlers.
+    /// What a user does with the launcher, each through the program's own handlers.
     /// </summary>
-    public class JobTests
+    public class LauncherTests
     {
         [Fact]
         public void StartOpensTheMainWindowWithItsVersionAndLoginButton()
